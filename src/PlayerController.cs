@@ -357,6 +357,7 @@ public class PlayerController : MonoBehaviour {
 		Time.timeScale = 1;
 		Instructions.SetActive(false);
 		instructionsOn = false;
+		Parameters.Variables.IsReady = true;
 		if(PlayerPrefs.GetInt("CurrentLevel")!=21)
 		{
 			Arrow.SetActive(true);

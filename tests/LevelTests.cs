@@ -134,4 +134,15 @@ public class LevelTests : SceneTest
 		Enter("No");
 		Assert.False(GameManager.RateUs);
 	}
+
+	[Fact]
+	public void TheClockCountsDownAfterPlayAndStandsStillWhilePausedOrSlow()
+	{
+		Host = new Host("Level");
+
+		Assert.Contains("clock 01:54 ", Enter("Play", "wait 5"));
+		Assert.Contains("clock 01:54 ", Enter("Pause", "wait 5"));
+		Parameters.Variables.isGameSlow = true;
+		Assert.Contains("clock 01:54 ", Enter("Resume", "wait 5"));
+	}
 }
