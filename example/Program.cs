@@ -58,12 +58,12 @@ public class Host
 	static int Main(string[] args)
 	{
 		string sceneName = args.Length > 0 ? args[0] : "MainMenu";
-		if (Scenes.Build(sceneName) == null)
+		var host = new Host(sceneName);
+		if (host.Scene == null)
 		{
 			Console.Error.WriteLine("no scene " + sceneName + "; the scenes are MainMenu, MainMenuScene, LevelSelectionScene, Level and Level1");
 			return 2;
 		}
-		var host = new Host(sceneName);
 		Console.WriteLine(host.Scene.State());
 		string line;
 		while ((line = Console.ReadLine()) != null)
