@@ -155,7 +155,7 @@ public class MainMenuScript : MonoBehaviour
 			if (PlayerPrefs.GetInt ("sound") == 1) 
 			{
 				// play the main menu background sound
-				Maincamera.GetComponent<AudioSource> ().audio.Play ();
+				Maincamera.GetComponent<AudioSource> ().Play ();
 				// assign true to the global sound variable
 				Parameters.Variables.Sound = true;
 				// Change the sound off button to inactive
@@ -168,7 +168,7 @@ public class MainMenuScript : MonoBehaviour
 			else if (PlayerPrefs.GetInt ("sound") == 0) 
 			{
 				// pause the background music in the main menu
-				Maincamera.GetComponent<AudioSource> ().audio.Pause ();
+				Maincamera.GetComponent<AudioSource> ().Pause ();
 				// change the global sound variable to false
 				Parameters.Variables.Sound = false;
 				// change the sound off button to active
@@ -180,7 +180,7 @@ public class MainMenuScript : MonoBehaviour
 		else 
 		{
 			// play the menu background music
-			Maincamera.GetComponent<AudioSource> ().audio.Play ();
+			Maincamera.GetComponent<AudioSource> ().Play ();
 			// switch sound on in the next scene as well
 			PlayerPrefs.SetInt ("sound", 1);
 			// change the global music variable
@@ -243,7 +243,7 @@ public class MainMenuScript : MonoBehaviour
 		// switch sound off in player prefferences
 		PlayerPrefs.SetInt ("sound", 0);
 		// pause the main menu background sound
-		Maincamera.GetComponent<AudioSource> ().audio.Pause ();
+		Maincamera.GetComponent<AudioSource> ().Pause ();
 	}
 
 	/// <summary>
@@ -261,7 +261,7 @@ public class MainMenuScript : MonoBehaviour
 		// Set the global sound variable in the parameters script to true
 		Parameters.Variables.Sound = true;
 		// Play the background sound in the main menu
-		Maincamera.GetComponent<AudioSource> ().audio.Play ();
+		Maincamera.GetComponent<AudioSource> ().Play ();
 
 	}
 }

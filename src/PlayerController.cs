@@ -143,8 +143,8 @@ public class PlayerController : MonoBehaviour {
 			Player=Motorbike2;
 			Player.SetActive(true);
 		}
-		Player.GetComponent<AudioSource>().audio.Pause();
-		MainCamera.GetComponent<AudioSource>().audio.Pause();
+		Player.GetComponent<AudioSource>().Pause();
+		MainCamera.GetComponent<AudioSource>().Pause();
 
 		LoadingScreen.GetComponent<RectTransform>().sizeDelta=canvas.GetComponent<RectTransform>().sizeDelta;
 		Instructions.GetComponent<RectTransform> ().sizeDelta = canvas.GetComponent<RectTransform> ().sizeDelta;
@@ -294,7 +294,7 @@ public class PlayerController : MonoBehaviour {
 		LeadBoltWrapper.LoadInterstitial();
 		Time.timeScale = 0;
 		GamePause.SetActive (true);
-		Player.GetComponent<AudioSource>().audio.Pause();
+		Player.GetComponent<AudioSource>().Pause();
 		MainCamera.GetComponent<AudioSource> ().Pause ();
 
 

@@ -52,8 +52,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		/// <summary>The old shortcut to the object's AudioSource.</summary>
-		public AudioSource audio => GetComponent<AudioSource>();
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
