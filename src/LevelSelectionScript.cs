@@ -268,11 +268,9 @@ public class LevelSelectionScript : MonoBehaviour {
 		// Stops at fifteen so that Level[selectedlevel] never goes past the last panel.
 		if(selectedlevel!=15)
 		{
-			int a = selectedlevel + 1;
-
 			// The panel for the next level is always shown. When that level is locked, its first
 			// child, used here as the play control, is hidden and the Locked overlay is shown.
-			if (PlayerPrefs.GetInt ("Level" + a) == 1) 
+			if (PlayerPrefs.GetInt ("Level" + (selectedlevel + 1)) == 1) 
 			{
 				Locked.SetActive (false);
 				Level [selectedlevel - 1].SetActive (false);
@@ -303,11 +301,9 @@ public class LevelSelectionScript : MonoBehaviour {
 		// Stops at one so that Level[selectedlevel-2] never goes below zero.
 		if(selectedlevel!=1)
 		{
-			int a = selectedlevel - 1;
-
 			// This mirrors next(): the panel is always shown, and only its first child and the
 			// Locked overlay depend on the unlock key.
-			if (PlayerPrefs.GetInt ("Level" + a) == 1) 
+			if (PlayerPrefs.GetInt ("Level" + (selectedlevel - 1)) == 1) 
 			{
 
 				Locked.SetActive (false);
