@@ -64,7 +64,7 @@ public class MainMenuScript : MonoBehaviour
 		if(rate)
 			{
 				// Perform ratin then
-				ratee	();
+				rategame	();
 			}
 					else
 			{	
@@ -221,7 +221,7 @@ public class MainMenuScript : MonoBehaviour
 	/// <summary>
 	/// a method that opens the game's store page where it can be rated
 	/// </summary>
-	void ratee()
+	void rategame()
 	{
 		// This market URI opens the store app on Android, and PACKAGE_NAME must match the
 		// published package id.

@@ -213,11 +213,11 @@ public class PlayerController : MonoBehaviour {
 	/// <summary>
 	/// Method to carry out actions according to the pressed button.
 	/// </summary>
-	/// <param name="breaks">Breaks received from the UI.</param>
-	public void GamePlayButtons(Button breaks)  
+	/// <param name="button">Button received from the UI.</param>
+	public void GamePlayButtons(Button button)  
 	{
 		// As in the menus, cases match the button object names in the scene.
-		switch(breaks.name)
+		switch(button.name)
 		{
 			//Handles the pause button
 			//call the show pause method
@@ -241,7 +241,7 @@ public class PlayerController : MonoBehaviour {
 			break;
 
 		case "Yes":
-			RateUS();
+			RateUs();
 			break;
 
 		case "No":
@@ -274,7 +274,7 @@ public class PlayerController : MonoBehaviour {
 	/// <summary>
 	/// Handles the pressing of the yes button on the rateus screen.
 	/// </summary>
-	void RateUS()
+	void RateUs()
 	{
 		Application.OpenURL("market://details?id=" + Parameters.Constants.PACKAGE_NAME);
 		GameManager.GetComponent<GameManager>().RateUs = false;
